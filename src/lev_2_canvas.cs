@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows each countdown image for two seconds in turn.
+/// </summary>
+public class lev_2_canvas : MonoBehaviour {
+	public GameObject[] three_two_one;
+	private int num;
+	// Use this for initialization
+	void Start () {
+		num=0;
+		three_two_one[num].SetActive(true);
+		Invoke ("abc", 2.0f);
+	}
+
+	void abc(){
+		// Steps to num + 1, so the array needs at least four entries or the last step goes out of
+		// range.
+		if (num<=2){
+			three_two_one[num].SetActive(false);
+			num++;
+			three_two_one[num].SetActive(true);
+			Invoke ("abc", 2.0f);
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+}
