@@ -22,6 +22,8 @@ public class lev_2_canvas : MonoBehaviour {
 			three_two_one[num].SetActive(true);
 			Invoke ("abc", 2.0f);
 		}
+		else
+			handle_canvas_while_playing.instance.activate_play_mode();
 	}
 	
 	// Update is called once per frame
