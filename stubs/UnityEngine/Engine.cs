@@ -98,14 +98,12 @@ namespace UnityEngine {
 			real_time += dt;
 			Time.deltaTime = dt * Time.timeScale;
 			game_time += Time.deltaTime;
+			foreach (MonoBehaviour mb in running()) start(mb);
+			// A script enabled by another's Start gets its own Start before its first Update.
 			foreach (MonoBehaviour mb in running()) {
-				if (!mb.started) {
-					mb.started = true;
-					run(mb, "Start");
-				}
-			}
-			foreach (MonoBehaviour mb in running()) {
-				if (mb.gameObject.activeInHierarchy && mb.enabled) run(mb, "Update");
+				if (!mb.gameObject.activeInHierarchy || !mb.enabled) continue;
+				start(mb);
+				run(mb, "Update");
 			}
 			invokes.Sort((a, b) => a.due != b.due ? a.due.CompareTo(b.due) : a.order.CompareTo(b.order));
 			foreach (Timer t in invokes.ToArray()) {
@@ -125,6 +123,12 @@ namespace UnityEngine {
 				pending_level = null;
 				load(level);
 			}
+		}
+
+		static void start(MonoBehaviour mb) {
+			if (mb.started) return;
+			mb.started = true;
+			run(mb, "Start");
 		}
 
 		static void destroy_tree(GameObject go) {

@@ -129,6 +129,14 @@ namespace UnityEngine {
 			return null;
 		}
 
+		public T[] GetComponents<T>() where T : class {
+			List<T> found = new List<T>();
+			foreach (Component c in components) {
+				if (c is T) found.Add(c as T);
+			}
+			return found.ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component, new() {
 			T made = new T();
 			made.gameObject = this;
