@@ -37,8 +37,9 @@ public static class Host {
 		if (words.Length == 0) return "";
 		string what = words[0];
 		string arg = words.Length > 1 ? words[1] : null;
-		if (what == "wait" && arg != null) {
-			frames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
+		float seconds;
+		if (what == "wait" && float.TryParse(arg, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out seconds)) {
+			frames(seconds);
 			return "";
 		}
 		if (what == "tap" && words.Length == 3) return tap(arg, words[2]);
@@ -74,7 +75,13 @@ public static class Host {
 			MethodInfo m = mb.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public, null, Type.EmptyTypes, null);
 			if (m == null || !mb.enabled) continue;
 			found = true;
-			m.Invoke(mb, null);
+			try {
+				m.Invoke(mb, null);
+			} catch (TargetInvocationException e) {
+				// As in Unity, a script's exception is reported and the game goes on.
+				Engine.errors++;
+				Engine.log("[error] " + mb.GetType().Name + "." + method + ": " + e.InnerException.GetType().Name + " " + e.InnerException.Message);
+			}
 		}
 		if (!found) return "no button " + method + " on " + name;
 		frames(frame_time);

@@ -109,7 +109,7 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		public static System.Random generator = new System.Random();
+		static System.Random generator = new System.Random();
 
 		// The int overload excludes its upper bound.
 		public static int Range(int min, int max) {
