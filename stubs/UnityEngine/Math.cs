@@ -20,10 +20,6 @@ namespace UnityEngine {
 		public static implicit operator Vector2(Vector3 v) {
 			return new Vector2(v.x, v.y);
 		}
-
-		public override string ToString() {
-			return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ")";
-		}
 	}
 
 	public struct Vector3 {
@@ -114,10 +110,6 @@ namespace UnityEngine {
 		// The int overload excludes its upper bound.
 		public static int Range(int min, int max) {
 			return max <= min ? min : generator.Next(min, max);
-		}
-
-		public static float Range(float min, float max) {
-			return min + (float)generator.NextDouble() * (max - min);
 		}
 	}
 }

@@ -107,7 +107,7 @@ namespace UnityEngine {
 		}
 
 		// The object is part of the loaded scene (not a prefab, not destroyed).
-		public bool in_scene {
+		internal bool in_scene {
 			get {
 				Transform root = transform;
 				while (root.parent != null) root = root.parent;
