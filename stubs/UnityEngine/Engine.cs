@@ -135,7 +135,7 @@ namespace UnityEngine {
 			foreach (GameObject part in tree(go)) part.destroyed = true;
 			stop_coroutines(go);
 			invokes.RemoveAll(t => t.target.gameObject.destroyed);
-			if (go.transform.parent != null || go.scene_root) go.transform.parent = null;
+			if (go.transform.parent != null) go.transform.parent = null;
 			roots.Remove(go);
 			go.scene_root = false;
 		}
@@ -193,7 +193,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// Calls a method by name, any visibility, with no arguments; null when the type has none.
+		// Calls a method by name and argument types, any visibility; null when the type has none.
 		internal static object call(object target, string method_name, params object[] args) {
 			for (Type t = target.GetType(); t != null; t = t.BaseType) {
 				MethodInfo m = t.GetMethod(method_name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.GetTypeArray(args), null);
