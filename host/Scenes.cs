@@ -77,7 +77,7 @@ public static class Scenes {
 		GameObject canvas = make("intro_canvas");
 		DescriptionTextType title = make("title", canvas).AddComponent<DescriptionTextType>();
 		title.AllTextRefugee = title.gameObject.AddComponent<Text>();
-		title.allMessages = new string[] { "BIKE RACING 3D" };
+		title.allMessages = new string[] { "GAME TITLE" };
 		title.letterPause = 0.08f;
 		title.start_After = 1f;
 

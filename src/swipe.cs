@@ -19,15 +19,18 @@ public class swipe : MonoBehaviour {
 	}
 
 	void Update () {
+		// The pallets always show what PlayerPrefs holds, also after the help grants some.
+		show_counts();
 		if (Input.touches.Length > 0) {
 			Touch t = Input.GetTouch(0);
 			if (t.phase == TouchPhase.Began) {
 				start_point = t.position;
 				swiped = false;
 			}
-			// One action per swipe, taken once it is longer than swape_distt pixels.
+			// One action per swipe, taken once it is longer than swape_distt pixels, and none while
+			// the game is frozen (help, pause, death or level complete screens).
 			Vector2 dir = t.position - start_point;
-			if (t.phase == TouchPhase.Moved && !swiped && dir.magnitude > swape_distt) {
+			if (t.phase == TouchPhase.Moved && !swiped && Time.timeScale > 0 && dir.magnitude > swape_distt) {
 				swiped = true;
 				if (Mathf.Abs(dir.x) > Mathf.Abs(dir.y)) {
 					if (dir.x > 0)

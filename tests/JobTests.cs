@@ -11,9 +11,9 @@ public class JobTests {
 		Session s = new Session();
 		s.run("wait 1.5");
 		string typed = s.text("title");
-		Assert.True(typed.Length > 0 && typed.Length < 14 && "BIKE RACING 3D".StartsWith(typed), typed);
+		Assert.True(typed.Length > 0 && typed.Length < 10 && "GAME TITLE".StartsWith(typed), typed);
 		s.run("wait 2");
-		Assert.Equal("BIKE RACING 3D", s.text("title"));
+		Assert.Equal("GAME TITLE", s.text("title"));
 		Assert.Equal("title_shine_line", s.script<AudioSource>("intro_sounds").clip.name);
 		Assert.Equal("bef_menu", Application.loadedLevelName);
 		s.run("wait 3");
@@ -314,6 +314,11 @@ public class JobTests {
 		Assert.True(s.shown("help_boost"));
 		Assert.Equal(0f, Time.timeScale);
 		Assert.Equal(3, PlayerPrefs.GetInt("boost_motion"));
+		Assert.Equal("3", s.text("boost_count"));
+		int waypoint = s.script<hoMove>("player_homove").currentPoint;
+		s.run("swipe down", "wait 2");
+		Assert.Equal(waypoint, s.script<hoMove>("player_homove").currentPoint);
+		Assert.Equal(3, PlayerPrefs.GetInt("slow_motion"));
 		s.run("swipe up");
 		Assert.False(s.shown("help_main"));
 		Assert.Equal(2, PlayerPrefs.GetInt("boost_motion"));
