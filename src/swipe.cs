@@ -14,13 +14,8 @@ public class swipe : MonoBehaviour {
 	int lane = 1;
 	Vector2 start_point;
 	bool swiped;
-	void Start () {
-		show_counts();
-	}
 
 	void Update () {
-		// The pallets always show what PlayerPrefs holds, also after the help grants some.
-		show_counts();
 		if (Input.touches.Length > 0) {
 			Touch t = Input.GetTouch(0);
 			if (t.phase == TouchPhase.Began) {
@@ -44,6 +39,8 @@ public class swipe : MonoBehaviour {
 				}
 			}
 		}
+		// The pallets always show what PlayerPrefs holds, also after a use or the help's grant.
+		show_counts();
 	}
 
 	public void move_left_btn(){
@@ -65,7 +62,6 @@ public class swipe : MonoBehaviour {
 			PlayerPrefs.SetInt("boost_motion", PlayerPrefs.GetInt("boost_motion", 0) - 1);
 			gameObject.GetComponent<player_speed_and_bend>().straight_speed += boost_speed;
 			Invoke("end_boost", boost_time);
-			show_counts();
 		}
 	}
 
@@ -80,7 +76,6 @@ public class swipe : MonoBehaviour {
 			CancelInvoke("end_slow_motion");
 			// Timed in scaled time, so it lasts slow_motion_time / slow_motion_scale real seconds.
 			Invoke("end_slow_motion", slow_motion_time);
-			show_counts();
 		}
 	}
 
