@@ -90,7 +90,8 @@ public static class Scenes {
 		shine.AddComponent<RectTransform>().anchoredPosition = new Vector2(-75, 0);
 		shine.AddComponent<shine_movement>().move_step = 400;
 
-		image("loading_circle", canvas).gameObject.AddComponent<LoadingCircle>().circularSilder = canvas.transform.FindChild("loading_circle").GetComponent<Image>();
+		Image intro_circle = image("loading_circle", canvas);
+		intro_circle.gameObject.AddComponent<LoadingCircle>().circularSilder = intro_circle;
 		make("prevent_sleep").AddComponent<Prevent_sleep>();
 		GameObject logo = make("logo", canvas);
 		rotate spin = logo.AddComponent<rotate>();
@@ -209,14 +210,15 @@ public static class Scenes {
 		levels.next_level_btn = make("next_level_btn", level_cat);
 		levels.prev_level_btn = make("prev_level_btn", level_cat);
 		levels.lock_panel = make("level_lock", level_cat, false);
-		image("tap_to_continue", level_cat).gameObject.AddComponent<play_bth_heartbeat>().change = 1.5f;
-		levels.tap_to_continue = level_cat.transform.FindChild("tap_to_continue").gameObject;
+		levels.tap_to_continue = image("tap_to_continue", level_cat).gameObject;
+		levels.tap_to_continue.AddComponent<play_bth_heartbeat>().change = 1.5f;
 		levels.lev_num = objects("level_title_", level_count, level_cat, false);
 		levels.objective = objects("level_objective_", level_count, level_cat, false);
 		GameObject loading = make("loading", null, false);
 		levels.loading_cat = loading;
 		levels.loading_percent = text("loading_percent", loading);
-		image("loading_circle", loading).gameObject.AddComponent<LoadingCircle>().circularSilder = loading.transform.FindChild("loading_circle").GetComponent<Image>();
+		Image circle = image("loading_circle", loading);
+		circle.gameObject.AddComponent<LoadingCircle>().circularSilder = circle;
 
 		// Watch-video and in-app panels.
 		init.start_bg = start_bg;
