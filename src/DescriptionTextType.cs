@@ -57,6 +57,7 @@ public class DescriptionTextType : MonoBehaviour {
 		// Clears the shown text before moving on to the next message.
 		textAdded = string.Empty;
 		currentMsg++;
+		message = allMessages [currentMsg];
 		StartCoroutine (TypeText ());
 	}
 }

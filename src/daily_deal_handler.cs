@@ -93,9 +93,8 @@ public class daily_deal_handler : MonoBehaviour {
 
             }
 
-            // This is checked after the decrement, so with exactly one chance left the shine is
-            // turned off.
-            if (PlayerPrefs.GetInt("daily_deals_chances", 0) > 1)
+            // This is checked after the decrement: the shine stays while a chance is left, as in start.
+            if (PlayerPrefs.GetInt("daily_deals_chances", 0) > 0)
             {
                 shine.SetActive(true);
             }

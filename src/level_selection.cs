@@ -29,6 +29,7 @@ public class level_selection : MonoBehaviour {
 		level_selection_cat.SetActive(true);
 		level_num = 1;
 		lock_panel.SetActive (false);
+		tap_to_continue.SetActive (true);
 		enable_disable_next_prev_level_btn ();
 		for (int j=0;j<lev_num.Length;j++){
 			if (j==0){
@@ -114,7 +115,7 @@ public class level_selection : MonoBehaviour {
 	}
 
 	void loadlevelss(){
-		Application.LoadLevel("Level_" + level_num);
+		obj = Application.LoadLevelAsync("Level_" + level_num);
 	}
 
 	void showADsss(){

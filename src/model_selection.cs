@@ -82,6 +82,7 @@ public class model_selection : MonoBehaviour {
         bikes[0].transform.FindChild("heavy_menu/biker-v3").GetComponent<Renderer>().material.mainTexture = biker_texture[0];
 
         bike_num = 0;
+        change_panel_image();
 
         // Allows the first next or prev tap. Each tap clears this flag until its slide finishes.
         flag_to_move_next_prev_model = true;

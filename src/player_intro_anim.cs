@@ -13,13 +13,13 @@ public class player_intro_anim : MonoBehaviour {
 		if (level_1_intro) {
 			anim_obj.GetComponent<Animation> () ["start"].speed = 0.9f;
 			anim_obj.GetComponent<Animation> ().Play ("start");
-			// length is at speed 1; at 0.9 the clip takes about 11% longer, so the next step fires
-			// slightly before it ends.
-			Invoke ("move_cam_follow", anim_obj.GetComponent<Animation> () ["start"].length);		
+			// length is at speed 1; at 0.9 the clip takes about 11% longer, so the next step waits
+			// length / speed for it to end.
+			Invoke ("move_cam_follow", anim_obj.GetComponent<Animation> () ["start"].length / anim_obj.GetComponent<Animation> () ["start"].speed);		
 		} else {
 			anim_obj.GetComponent<Animation> () ["start"].speed = 0.9f;
 			anim_obj.GetComponent<Animation> ().Play ("start");
-			Invoke ("start_move", anim_obj.GetComponent<Animation> () ["start"].length);
+			Invoke ("start_move", anim_obj.GetComponent<Animation> () ["start"].length / anim_obj.GetComponent<Animation> () ["start"].speed);
 		}
 	}
 	

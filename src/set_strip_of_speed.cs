@@ -10,7 +10,7 @@ public GameObject reff;
 	/// Converts the reference object's world position to screen pixels and uses it as the anchored
 	/// UI position.
 	/// </summary>
-	void update () {
+	void Update () {
 	pos = Camera.main.WorldToScreenPoint(reff.transform.position);
 	print(pos);
 	gameObject.GetComponent<RectTransform>().anchoredPosition = pos;

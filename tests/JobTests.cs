@@ -117,7 +117,9 @@ public class JobTests {
 		Assert.True(s.shown("level_title_1") && !s.shown("level_lock"));
 		s.run("tap level_selection_bg next_level", "wait 0.5");
 		Assert.True(s.shown("level_title_2") && s.shown("level_lock"));
-		s.run("tap level_selection_bg play", "wait 9");
+		s.run("key escape", "tap model_selection_bg next");
+		Assert.True(s.shown("level_title_1") && !s.shown("level_lock") && s.shown("tap_to_continue"));
+		s.run("tap level_selection_bg next_level", "wait 0.5", "tap level_selection_bg play", "wait 9");
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.False(s.shown("loading"));
 		s.run("tap level_selection_bg prev_level", "wait 0.5", "tap level_selection_bg play", "wait 4.1");
@@ -179,6 +181,7 @@ public class JobTests {
 		Assert.Equal(-14.5f, s.find("Player").transform.localPosition.x);
 		s.run("swipe right", "swipe right");
 		Assert.Equal(14.5f, s.find("Player").transform.localPosition.x);
+		Assert.Equal(14.5f, s.script<RectTransform>("speed_strip").anchoredPosition.x);
 		fuel.fuel_amount = 0.01f;
 		s.run("wait 1");
 		Assert.True(s.shown("revive_pallet"));

@@ -35,7 +35,7 @@ public class RuleTests {
 		Assert.Equal("50000$", s.text("price"));
 		Assert.False(s.shown("next_bike_btn"));
 		PlayerPrefs.SetInt("Player_5Unlocked", 1);
-		s.run("tap model_selection_bg next", "tap level_selection_bg play", "wait 8.1", "wait 6.1");
+		s.run("tap model_selection_bg next", "tap level_selection_bg play", "wait 8.1", "wait 6.4");
 		Assert.Equal(10, PlayerPrefs.GetInt("Health"));
 		Assert.Equal(10, s.script<colission>("Player").health);
 		Assert.NotNull(s.find("health_pip_10"));

@@ -74,7 +74,7 @@ public class Session {
 	// Past the intro and the countdown, to the play screen.
 	public void to_play(int level = 1, bool tutorials = false, int bike = 1){
 		to_level(level, tutorials, bike);
-		run("wait 6.1");
+		run("wait 6.4");
 		Assert.True(shown("game_play"));
 		run("wait 8.2");
 		Assert.True(shown("play_mode"));

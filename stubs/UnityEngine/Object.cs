@@ -271,7 +271,8 @@ namespace UnityEngine {
 		}
 
 		public static void print(object message) {
-			Engine.log("[print] " + message);
+			// Unity's log, not the screen: standard error.
+			Console.Error.WriteLine("[print] " + message);
 		}
 	}
 

@@ -93,6 +93,12 @@ namespace UnityEngine {
 			Engine.pending_level = name;
 		}
 
+		// Loads as LoadLevel does; the progress stays 0 until the scene is replaced.
+		public static AsyncOperation LoadLevelAsync(string name) {
+			LoadLevel(name);
+			return new AsyncOperation();
+		}
+
 		public static void OpenURL(string url) {
 			Engine.log("[url] " + url);
 		}
