@@ -161,7 +161,7 @@ public class colission : MonoBehaviour {
 				// and is then lost.
 				if(!have_shield){
 					//haptic feedback
-					Vibration.Vibrate((long)100);
+					Vibration.Vibrate(100);
 					health = 0;
 					
 					health_pallet.GetComponent<deaactive_health_patch>().dec_health_complete();
@@ -172,7 +172,7 @@ public class colission : MonoBehaviour {
 					death =true;
 				}else{
 					play_death_sound_obj.GetComponent<sounds>().play_player_action_sound(0);
-					Vibration.Vibrate((long)100);
+					Vibration.Vibrate(100);
 					have_shield = false;
 					shield.SetActive(false);
 				}
@@ -181,7 +181,7 @@ public class colission : MonoBehaviour {
 			//check for ney moving traffic
 			else if(obj.transform.parent.parent.tag!=null && obj.transform.parent.parent.tag=="Traffic"){
 				if(!have_shield){
-					Vibration.Vibrate((long)100);
+					Vibration.Vibrate(100);
 
 					health--;
 					health_pallet.GetComponent<deaactive_health_patch>().dec_health_by_one();
@@ -208,7 +208,7 @@ public class colission : MonoBehaviour {
 					}
 				}else{
 					shield.SetActive(false);
-					Vibration.Vibrate((long)100);
+					Vibration.Vibrate(100);
 					have_shield = false;
 				}
 			}
