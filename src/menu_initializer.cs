@@ -163,9 +163,9 @@ public class menu_initializer : MonoBehaviour {
         show_loading_text("");
     }
 
-    void show_loading_text(string text1)
+    void show_loading_text(string text)
     {
-       if(Loadingtext) Loadingtext.text = text1;
+       if(Loadingtext) Loadingtext.text = text;
     }
 
 	public void ShowRewardedVideo()

@@ -175,9 +175,9 @@ public class model_selection : MonoBehaviour {
         show_loading_text("");
     }
 
-    void show_loading_text(string text1)
+    void show_loading_text(string text)
     {
-        if (Loadingtext) Loadingtext.text = text1;
+        if (Loadingtext) Loadingtext.text = text;
     }
 
     // Update is called once per frame
