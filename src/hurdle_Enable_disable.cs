@@ -200,7 +200,7 @@ public bool activate_hurdel;
 	if(Vector3.Distance(player.transform.position, readjust_using_this_obj.transform.position) < 10f && again_flag)
 	{
 	again_flag = false;
-	Invoke("abc", 10f);
+	Invoke("invert_again_flag", 10f);
 	re_adjust();
 	}
 	}
@@ -484,7 +484,7 @@ public bool activate_hurdel;
 	readjust_checkpoint_gen_time.GetComponent<create_check_point>().readjust_gen_timer();
 	re_adjust_fueling.GetComponent<fuel_generation>().generate();
 	}
-	void abc()
+	void invert_again_flag()
 	{
 	again_flag = true;
 	}

@@ -10,17 +10,17 @@ public class lev_2_canvas : MonoBehaviour {
 	void Start () {
 		num=0;
 		three_two_one[num].SetActive(true);
-		Invoke ("abc", 2.0f);
+		Invoke ("next_count_image", 2.0f);
 	}
 
-	void abc(){
+	void next_count_image(){
 		// Steps to num + 1, so the array needs at least four entries or the last step goes out of
 		// range.
 		if (num<=2){
 			three_two_one[num].SetActive(false);
 			num++;
 			three_two_one[num].SetActive(true);
-			Invoke ("abc", 2.0f);
+			Invoke ("next_count_image", 2.0f);
 		}
 		else
 			handle_canvas_while_playing.instance.activate_play_mode();
