@@ -356,13 +356,13 @@ public class handle_canvas_while_playing : MonoBehaviour {
 	public void revive_inap_purchase_yes(){
 		Revive_inap_pallet.SetActive(false);
 		// The Invoke delay counts scaled game time.
-		Invoke("check_func",3f);
+		Invoke("show_rewarded_ad",3f);
 	}
 	public void revive_inap_purchase_no(){
 		Revive_inap_pallet.SetActive(false);
 		death_of_player();
 	}
-	void check_func(){
+	void show_rewarded_ad(){
 		AdsManager.Instance.ShowRewardedUnityADS();
 	}
 }
