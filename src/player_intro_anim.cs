@@ -43,7 +43,7 @@ public class player_intro_anim : MonoBehaviour {
 	}
 	
 	void boom_boom_anim(){
-		cam_follow.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f);	
+		cam_follow.transform.localPosition = Vector3.zero;	
 		cam_follow.transform.localEulerAngles = new Vector3 (0.0f, 270.0f, 0.0f);
 		anim_obj.GetComponent<Animation> ().Play ("boom_boom");
 		Invoke ("Load", 1.5f);

@@ -65,7 +65,7 @@ public class player_speed_and_bend : MonoBehaviour {
 	}
 
 	void cam_follow_back(){
-		cam_follow.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f);
+		cam_follow.transform.localPosition = Vector3.zero;
 		cam_follow.transform.localEulerAngles = new Vector3 (0.0f, 270.0f, 0.0f);
 	}
 
