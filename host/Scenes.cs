@@ -124,7 +124,7 @@ public static class Scenes {
 		start.prev_bg = make("quit_bg", null, false);
 		start.prev_cat = make("quit_cat", null, false);
 		start.bikes = new GameObject[2];
-		for (int i = 0; i < 2; i++) {
+		for (int i = 0; i < start.bikes.Length; i++) {
 			GameObject bike = make("display_bike_" + (i + 1), null, false);
 			animation(bike, "ride_1", 4f, "ride_2", 4f);
 			audio(bike, clip("bike_engine"));
@@ -172,7 +172,7 @@ public static class Scenes {
 		models.prev_bg = start_bg;
 		models.score = text("cash", model_cat);
 		models.bikes = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < models.bikes.Length; i++) {
 			GameObject bike = make("bike_" + (i + 1), null, false);
 			animation(bike, "move_right_to_center", 0.5f, "move_center_to_left", 0.5f);
 			audio(bike, clip("bike_engine"));
@@ -239,7 +239,7 @@ public static class Scenes {
 		Transform[] points = new Transform[100];
 		Vector3 at = Vector3.zero;
 		float heading = 0f;
-		for (int i = 0; i < 100; i++) {
+		for (int i = 0; i < points.Length; i++) {
 			points[i] = make("Waypoint", waypoints).transform;
 			points[i].position = at;
 			int part = i % 50;
@@ -283,9 +283,9 @@ public static class Scenes {
 		GameObject[] ambulances = new GameObject[6];
 		GameObject[] cones = new GameObject[6];
 		GameObject[][] hurdle_points = new GameObject[6][];
-		for (int i = 0; i < 6; i++) {
+		for (int i = 0; i < hurdle_points.Length; i++) {
 			hurdle_points[i] = new GameObject[6];
-			for (int j = 0; j < 6; j++) hurdle_points[i][j] = points[36 + 8 * i + j].gameObject;
+			for (int j = 0; j < hurdle_points[i].Length; j++) hurdle_points[i][j] = points[36 + 8 * i + j].gameObject;
 			ambulances[i] = make("ambulance_" + (i + 1), track, false);
 			ambulances[i].transform.position = hurdle_points[i][0].transform.position;
 			make("ambulance_body", ambulances[i], true, "Static_hurdle").AddComponent<BoxCollider>();
